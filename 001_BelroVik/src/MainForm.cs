@@ -13,6 +13,7 @@ using JCS;
 using System.IO.Compression;
 using DevComponents.DotNetBar.Metro;
 using DevComponents.DotNetBar.Rendering;
+using PrisaDex.Atmel.SamBaDriver;
 
 namespace BelroVik
 {

@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Linq;
+using PrisaDex.Atmel.SamBaDriver;
+using CommandResponsePair = Magnetometer.CommandResponsePair;
 
 namespace BelroVik
 {
@@ -50,7 +52,7 @@ namespace BelroVik
         public FWUpdateHelper(System.IO.Ports.SerialPort _comPort)
         {
             mPort = _comPort;
-            mXModem = new XModem(mPort, XModem.Variants.XModemCRC, 26, 4);
+            mXModem = new XModem(new SerialEmbeddedInterface(mPort), "FWUpdateHelper", new DebugLogger(), XModem.Variants.XModemCRC, 26, 4);
         }
         
         public void updateFirmware(BackgroundWorker workerFW, DoWorkEventArgs e, string _zipFile, string _zipPath)
@@ -175,7 +177,7 @@ namespace BelroVik
             _xmlFile = null;
             _fwPath = null;
             string strTicks = System.DateTime.Now.Ticks.ToString();
-            extractPath = @"C:\xyz" + strTicks;
+            extractPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "xyz" + strTicks);
 
             try
             {

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.IO.Ports;
 using System.Management;
 using DevComponents.DotNetBar;
+using StructCollection;
 
 namespace BelroVik
 {

@@ -7,6 +7,7 @@ namespace BelroVik
     {
         public void Log(LoggingLevel level, string tag, string message)
         {
+            Console.WriteLine(LevelPrefix(level) + "/" + tag + ": " + message);
         }
 
         private static string LevelPrefix(LoggingLevel level)
