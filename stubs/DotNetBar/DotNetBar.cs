@@ -40,7 +40,15 @@ namespace DevComponents.DotNetBar
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
         }
 
-        public eButtonColor ColorTable { get; set; }
+        private eButtonColor colorTable;
+
+        // OrangeWithBackground: the button's face is orange
+        public eButtonColor ColorTable
+        {
+            get { return colorTable; }
+            set { colorTable = value; BackColor = Color.DarkOrange; }
+        }
+
         public ShapeDescriptor Shape { get; set; }
         public eDotNetBarStyle Style { get; set; }
 
