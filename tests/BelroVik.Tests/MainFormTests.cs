@@ -27,11 +27,20 @@ namespace BelroVik.Tests
             return ui;
         }
 
-        private static void Disconnect(UiForm<MainForm> ui)
+        // the job on a main window connected to the device, disconnected again after it
+        private static void OnConnectedWindow(Device device, Action<UiForm<MainForm>> job)
         {
-            ui.Click("btnConnectML");
-            Device.Wait(() => !MainForm.CommandClass.Connected);
-            ui.Dispose();
+            UiForm<MainForm> ui = Connect(device);
+            try
+            {
+                job(ui);
+            }
+            finally
+            {
+                ui.Click("btnConnectML");
+                Device.Wait(() => !MainForm.CommandClass.Connected);
+                ui.Dispose();
+            }
         }
 
         // as a user types into a text box: it has the focus
@@ -58,19 +67,14 @@ namespace BelroVik.Tests
         {
             using (Device device = new Device("", Port))
             {
-                UiForm<MainForm> ui = Connect(device);
-                try
+                OnConnectedWindow(device, ui =>
                 {
                     Assert.Equal("Connected", Text(ui, "lblMeasureLinkStatus"));
                     Assert.Equal(new[] { "Model 240", "2400001", "1.00", "Medium", "1", "2", "1", "Kelvin", "2" },
                         new[] { "txModDescription", "lblModuleSN", "lblFirmware", "ddlbBright", "txProfibusAddress", "ddlbProfibusSlots", "ddlbChannel1", "ddlbUnits1", "ddlbChannel2" }.Select(c => Text(ui, c).Trim()));
                     Assert.False(ui.Do(() => ui.Get<Control>("ddlbChannel3").Enabled));
                     Assert.Equal("http://www.prisadex.example/service", ui.Do(() => ui.Get<LinkLabel>("libLink").Links[0].LinkData));
-                }
-                finally
-                {
-                    Disconnect(ui);
-                }
+                });
             }
         }
 
@@ -80,17 +84,12 @@ namespace BelroVik.Tests
             using (Device device = new Device("", Port))
             {
                 System.IO.File.WriteAllLines(device.ReadingsFile, new[] { "1 1.0234 77.35", "2 108.2 293.15 32" });
-                UiForm<MainForm> ui = Connect(device);
-                try
+                OnConnectedWindow(device, ui =>
                 {
                     Device.Wait(() => "T. OVER".Equals(Cell(ui, "dataGridView1", 1, 2)));
                     Assert.Equal(new object[] { "1", "Input 1", "77.350", "K ", "1.0234", "V", "10", "\u00B5A", "10.23", "\u00B5W" },
                         Enumerable.Range(0, 10).Select(i => Cell(ui, "dataGridView1", 0, i)));
-                }
-                finally
-                {
-                    Disconnect(ui);
-                }
+                });
             }
         }
 
@@ -99,8 +98,7 @@ namespace BelroVik.Tests
         {
             using (Device device = new Device("", Port))
             {
-                UiForm<MainForm> ui = Connect(device);
-                try
+                OnConnectedWindow(device, ui =>
                 {
                     Type(ui, "txModDescription", "Lab 7");
                     ui.Call("txModDescription_KeyDown", null, new KeyEventArgs(Keys.Return));
@@ -111,11 +109,7 @@ namespace BelroVik.Tests
                     ui.Click("rbCelsius");
                     Device.Wait(() => "C ".Equals(Cell(ui, "dataGridView1", 0, 3)));
                     Assert.True(ui.Do(() => ui.Get<RadioButton>("rbCelsius").Checked));
-                }
-                finally
-                {
-                    Disconnect(ui);
-                }
+                });
             }
         }
 
@@ -124,17 +118,12 @@ namespace BelroVik.Tests
         {
             using (Device device = new Device("", Port))
             {
-                UiForm<MainForm> ui = Connect(device);
-                try
+                OnConnectedWindow(device, ui =>
                 {
                     ui.Click("btnConnectProfibus");
                     Device.Wait(() => Text(ui, "lblProfibusStatus") == "Connected");
                     Assert.Equal("Disconnect module from PROFIBUS", Text(ui, "btnConnectProfibus"));
-                }
-                finally
-                {
-                    Disconnect(ui);
-                }
+                });
             }
         }
 
@@ -143,18 +132,13 @@ namespace BelroVik.Tests
         {
             using (Device device = new Device("", Port))
             {
-                UiForm<MainForm> ui = Connect(device);
-                try
+                OnConnectedWindow(device, ui =>
                 {
                     Type(ui, "txProfibusAddress", "200");
                     ui.Call("txProfibusAddress_KeyDown", null, new KeyEventArgs(Keys.Return));
                     Device.Wait(() => ui.Do(() => ui.Get<Control>("lblProfibusAddrError").Visible));
                     Assert.Equal("1", Text(ui, "txProfibusAddress").Trim());
-                }
-                finally
-                {
-                    Disconnect(ui);
-                }
+                });
             }
         }
 
@@ -163,8 +147,7 @@ namespace BelroVik.Tests
         {
             using (Device device = new Device("", Port))
             {
-                UiForm<MainForm> ui = Connect(device);
-                try
+                OnConnectedWindow(device, ui =>
                 {
                     ui.Click("sniInput2");
                     Device.Wait(() => Text(ui, "lblSensor") == "Platinum RTD");
@@ -172,11 +155,7 @@ namespace BelroVik.Tests
                     ui.Call("txUpdateInterval_KeyDown", null, new KeyEventArgs(Keys.Return));
                     Device.Wait(() => ui.Do(() => ui.Get<Control>("lblErrorMsg").Visible));
                     Assert.Equal("100", Text(ui, "txUpdateInterval").Trim());
-                }
-                finally
-                {
-                    Disconnect(ui);
-                }
+                });
             }
         }
 
@@ -189,19 +168,14 @@ namespace BelroVik.Tests
                 commands.Set_CRVHDR(new CommandClass.CRVHDR_Values { inputNum = "1", inputModel = "DT-670", inputSN = "D12345", inputFormat = "2", inputLimit = "475", inputCoefficient = "1" });
                 commands.Set_CRVPT(new CommandClass.CRVPT_Values { inputNum = "1", crvptIndex = "1", crvptUnits = "0.0900", crvptTemp = "475.0" });
                 commands.Disconnect();
-                UiForm<MainForm> ui = Connect(device);
-                try
+                OnConnectedWindow(device, ui =>
                 {
                     ui.Click("sniInput1");
                     Device.Wait(() => Text(ui, "lblSensorModel") == "DT-670");
                     ui.Click("btnDeleteCurve");
                     Device.Wait(() => Text(ui, "lblSensor") == "NTC RTD");
                     Assert.Equal("", Text(ui, "lblSensorModel"));
-                }
-                finally
-                {
-                    Disconnect(ui);
-                }
+                });
                 Assert.Equal("", device.Connect().CRVHDR_Query(new CommandClass.CRVHDR_Values { inputNum = "1" }).inputModel);
             }
         }
