@@ -956,6 +956,7 @@ namespace BelroVik
             this.dataGridViewLabelXColumn7});
             this.dataGridView2.Dock = System.Windows.Forms.DockStyle.Top;
             this.dataGridView2.Size = new System.Drawing.Size(680, 40);
+            this.dataGridView2.RowTemplate.Height = 36;
             this.dataGridView2.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView2_CellContentClick);
             // 
             // txModel

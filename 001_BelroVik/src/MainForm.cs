@@ -532,7 +532,7 @@ namespace BelroVik
 
             while (dataGridView1.Rows.Count > 0) //remove data from grid view list
             {
-                foreach (DataGridViewRow row in dataGridView1.Rows)
+                foreach (DataGridViewRow row in new System.Collections.ArrayList(dataGridView1.Rows))
                 {
                     try
                     {

@@ -57,6 +57,21 @@ namespace DevComponents.DotNetBar
             get { return ForeColor; }
             set { ForeColor = value; }
         }
+
+        // ButtonX paints its own face and text: the face in its colour, the text centred in its
+        // text colour and drawn whole, also where a line of it is taller than the button
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            bool pressed = Capture && ClientRectangle.Contains(PointToClient(MousePosition));
+            using (Brush face = new SolidBrush(BackColor))
+                e.Graphics.FillRectangle(face, ClientRectangle);
+            ControlPaint.DrawBorder3D(e.Graphics, ClientRectangle, pressed ? Border3DStyle.Sunken : Border3DStyle.Raised);
+            if (Focused && ShowFocusCues)
+                ControlPaint.DrawFocusRectangle(e.Graphics, Rectangle.Inflate(ClientRectangle, -3, -3));
+            SizeF size = e.Graphics.MeasureString(Text, Font);
+            using (Brush text = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
+                e.Graphics.DrawString(Text, Font, text, (Width - size.Width) / 2, (Height - size.Height) / 2);
+        }
     }
 
     public class LabelX : Label

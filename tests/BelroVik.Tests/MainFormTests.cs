@@ -39,6 +39,9 @@ namespace BelroVik.Tests
             {
                 ui.Click("btnConnectML");
                 Device.Wait(() => !MainForm.CommandClass.Connected);
+                Assert.Equal("Disconnected", Text(ui, "lblMeasureLinkStatus"));
+                Assert.Equal("Connect MeasureLINK", Text(ui, "btnConnectML"));
+                Assert.Equal("", Cell(ui, "dataGridView1", 0, 1));
                 ui.Dispose();
             }
         }
@@ -81,7 +84,7 @@ namespace BelroVik.Tests
         [Fact]
         public void PollsAreShownInTheGrid()
         {
-            using (Device device = new Device("", Port))
+            using (Device device = new Device("--model MODEL240-8P", Port))
             {
                 System.IO.File.WriteAllLines(device.ReadingsFile, new[] { "1 1.0234 77.35", "2 108.2 293.15 32" });
                 OnConnectedWindow(device, ui =>
@@ -89,6 +92,15 @@ namespace BelroVik.Tests
                     Device.Wait(() => "T. OVER".Equals(Cell(ui, "dataGridView1", 1, 2)));
                     Assert.Equal(new object[] { "1", "Input 1", "77.350", "K ", "1.0234", "V", "10", "\u00B5A", "10.23", "\u00B5W" },
                         Enumerable.Range(0, 10).Select(i => Cell(ui, "dataGridView1", 0, i)));
+
+                    // every poll shows one row an input, and a reading changed in the module shows in its row
+                    DataGridView grid = ui.Get<DataGridView>("dataGridView1");
+                    System.IO.File.WriteAllLines(device.ReadingsFile, new[] { "1 1.0234 77.35", "2 108.2 293.15" });
+                    Device.Wait(() =>
+                    {
+                        Assert.Equal(8, ui.Do(() => grid.Rows.Count));
+                        return "20.000".Equals(Cell(ui, "dataGridView1", 1, 2));
+                    });
                 });
             }
         }

@@ -523,7 +523,7 @@ namespace BelroVik
 
             while (dataGridView1.Rows.Count > 0)
             {
-                foreach (DataGridViewRow dgvRow in dataGridView1.Rows)
+                foreach (DataGridViewRow dgvRow in new System.Collections.ArrayList(dataGridView1.Rows))
                 {
                     try
                     {
