@@ -19,28 +19,30 @@ namespace SamBaExample
                 return 2;
             }
 
-            SerialPort port = new SerialPort(args[0], 115200, Parity.None, 8, StopBits.One);
-            port.Open();
-            IEmbeddedInterface embeddedInterface = new SerialEmbeddedInterface(port);
-            FirmwareUpdaterBase updater = args[1] == "m7"
-                ? (FirmwareUpdaterBase)new M7FirmwareUpdater(embeddedInterface, new DebugLogger())
-                : new M4FirmwareUpdater(embeddedInterface, new DebugLogger());
-
-            if (args[2] == "reset")
+            using (SerialPort port = new SerialPort(args[0], 115200, Parity.None, 8, StopBits.One))
             {
-                updater.ResetBoard();
+                port.Open();
+                IEmbeddedInterface embeddedInterface = new SerialEmbeddedInterface(port);
+                FirmwareUpdaterBase updater = args[1] == "m7"
+                    ? (FirmwareUpdaterBase)new M7FirmwareUpdater(embeddedInterface, new DebugLogger())
+                    : new M4FirmwareUpdater(embeddedInterface, new DebugLogger());
+
+                if (args[2] == "reset")
+                {
+                    updater.ResetBoard();
+                    return 0;
+                }
+
+                if (!updater.AssertBootloaderResponse())
+                {
+                    Console.WriteLine("No SAM-BA monitor answers on " + args[0]);
+                    return 1;
+                }
+
+                updater.UpdateFirmware(File.OpenRead(args[2]), File.OpenRead(args[3]), File.OpenRead(args[4]),
+                    new FileInfo(args[4]).Length, (percent, step) => Console.WriteLine(percent + "% " + step));
                 return 0;
             }
-
-            if (!updater.AssertBootloaderResponse())
-            {
-                Console.WriteLine("No SAM-BA monitor answers on " + args[0]);
-                return 1;
-            }
-
-            updater.UpdateFirmware(File.OpenRead(args[2]), File.OpenRead(args[3]), File.OpenRead(args[4]),
-                new FileInfo(args[4]).Length, (percent, step) => Console.WriteLine(percent + "% " + step));
-            return 0;
         }
     }
 }

@@ -25,17 +25,34 @@ namespace BelroVik.Tests
             return new M4FirmwareUpdater(embeddedInterface, new DebugLogger());
         }
 
+        // a stream whose Read hands out at most so many bytes, as streams may
+        private class ShortReads : MemoryStream
+        {
+            private readonly int most;
+
+            public ShortReads(byte[] bytes, int most) : base(bytes)
+            {
+                this.most = most;
+            }
+
+            public override int Read(byte[] buffer, int offset, int count)
+            {
+                return base.Read(buffer, offset, Math.Min(count, most));
+            }
+        }
+
         [Theory]
-        [InlineData("m4")]
-        [InlineData("m7")]
-        public void UpdateFirmwareWritesTheImageToFlash(string processor)
+        [InlineData("m4", 65536)]
+        [InlineData("m7", 65536)]
+        [InlineData("m4", 40000)]
+        public void UpdateFirmwareWritesTheImageToFlash(string processor, int mostBytesARead)
         {
             using (Device device = new Device("--bootloader"))
             {
                 byte[] firmware = Bytes(150000);
                 List<string> steps = new List<string>();
                 Updater(processor, device.Port).UpdateFirmware(new MemoryStream(Bytes(0xC4C)), new MemoryStream(Bytes(0x16F4)),
-                    new MemoryStream(firmware), firmware.Length, (percent, step) => steps.Add(step));
+                    new ShortReads(firmware, mostBytesARead), firmware.Length, (percent, step) => steps.Add(step));
 
                 Assert.Contains("Finalizing update", steps);
                 Device.Wait(() => File.Exists(device.FlashFile));

@@ -53,38 +53,41 @@ namespace PrisaDex.Atmel.SamBaDriver
         protected void ExecuteListOfCommands(CommandResponsePair[] crps, int timeout = 1000)
         {
             byte[] recvBuff = new byte[1];
-            var t = new CancellationTokenSource(timeout);
-
-            foreach (var crp in crps.Where(crp => crp.Command != null))
+            using (var t = new CancellationTokenSource())
             {
-                using (MemoryStream transaction = new MemoryStream())
+                foreach (var crp in crps.Where(crp => crp.Command != null))
                 {
-                    byte[] sendBuf = Encoding.UTF8.GetBytes(crp.Command);
-
-                    Logger.Log(LoggingLevel.Debug, LogTag, $"Sending command {crp.Command}");
-                    Interface.Write(sendBuf, 0, sendBuf.Length);
-
-                    if (crp.Response == default(Char))
-                        continue;
-
-                    Char response = '\0';
-                    do
+                    using (MemoryStream transaction = new MemoryStream())
                     {
-                        if (!Interface.IsDataAvailable())
+                        byte[] sendBuf = Encoding.UTF8.GetBytes(crp.Command);
+
+                        Logger.Log(LoggingLevel.Debug, LogTag, $"Sending command {crp.Command}");
+                        Interface.Write(sendBuf, 0, sendBuf.Length);
+
+                        if (crp.Response == default(Char))
                             continue;
 
-                        Interface.Read(recvBuff, 0, recvBuff.Length);
-                        transaction.WriteByte(recvBuff[0]);
-                        response = (Char)recvBuff[0];
-                        if (recvBuff[0] != 0x0a && recvBuff[0] != 0x0D && recvBuff[0] != crp.Response)
-                            Logger.Log(LoggingLevel.Debug, LogTag, $"Unexpected response: 0x{recvBuff[0].ToString("X")}");
+                        t.CancelAfter(timeout);
+
+                        Char response = '\0';
+                        do
+                        {
+                            if (!Interface.IsDataAvailable())
+                                continue;
+
+                            Interface.Read(recvBuff, 0, recvBuff.Length);
+                            transaction.WriteByte(recvBuff[0]);
+                            response = (Char)recvBuff[0];
+                            if (recvBuff[0] != 0x0a && recvBuff[0] != 0x0D && recvBuff[0] != crp.Response)
+                                Logger.Log(LoggingLevel.Debug, LogTag, $"Unexpected response: 0x{recvBuff[0].ToString("X")}");
+                        }
+                        while (response != crp.Response && !t.IsCancellationRequested);
+
+                        if (t.IsCancellationRequested)
+                            throw new TimeoutException($"No response for command {crp.Command} in {timeout} ms (RecvBuffer: [{ String.Join(",", transaction.ToArray())}])");
+
+                        Logger.Log(LoggingLevel.Debug, LogTag, $"Verified response: {response} (0x{recvBuff[0].ToString("X")})");
                     }
-                    while (response != crp.Response && !t.IsCancellationRequested);
-
-                    if (t.IsCancellationRequested)
-                        throw new TimeoutException($"No response for command {crp.Command} in {timeout} ms (RecvBuffer: [{ String.Join(",", transaction.ToArray())}])");
-
-                    Logger.Log(LoggingLevel.Debug, LogTag, $"Verified response: {response} (0x{recvBuff[0].ToString("X")})");
                 }
             }
         }
@@ -96,12 +99,13 @@ namespace PrisaDex.Atmel.SamBaDriver
             if (!Interface.IsOpen)
                 Interface.Open();
 
+            CancellationTokenRegistration cancelRegistration = default(CancellationTokenRegistration);
             try
             {
                 XModem xmodem = new XModem(Interface, Interface.Name, Logger, XModem.Variants.XModemCRC, 26, 4);
 
                 // register callback to cancel XModem transfer
-                cancellationToken.Register(() => xmodem.CancelFileTransfer());
+                cancelRegistration = cancellationToken.Register(() => xmodem.CancelFileTransfer());
 
                 progressCallback?.Invoke(10, "Preparing to update firmware");
                 ExecuteListOfCommands(SamBaMonitorAssert);
@@ -133,6 +137,7 @@ namespace PrisaDex.Atmel.SamBaDriver
             }
             finally
             {
+                cancelRegistration.Dispose();
                 Interface.Close();
             }
         }
@@ -225,9 +230,11 @@ namespace PrisaDex.Atmel.SamBaDriver
                     int toRead = (bytesRemaining >= 65536) ? 65536 : Convert.ToInt32(bytesRemaining);
 
                     progressCallback?.Invoke((int)((float)totalSent / firmwareFileSize * 100), "Transferring firmware file");
-                    bytesRemaining -= toRead;
 
                     byteCount = firmwareData.Read(buffer, 0, toRead);
+                    bytesRemaining -= byteCount;
+                    if (byteCount == 0)
+                        break;
 
                     while (txAttempt < 3)
                     {
@@ -235,14 +242,15 @@ namespace PrisaDex.Atmel.SamBaDriver
 
                         ExecuteListOfCommands(commands);
 
+                        byte[] transmitBuffer = buffer;
                         if (byteCount < 65536)
                         {
                             byte[] shorterTransmitBuffer = new byte[byteCount];
                             Buffer.BlockCopy(buffer, 0, shorterTransmitBuffer, 0, byteCount);
-                            buffer = shorterTransmitBuffer;
+                            transmitBuffer = shorterTransmitBuffer;
                         }
 
-                        sentBytes = TransferDataWithXModem(xmodem, buffer);
+                        sentBytes = TransferDataWithXModem(xmodem, transmitBuffer);
 
                         if (sentBytes == byteCount)
                             break;
