@@ -424,7 +424,7 @@ namespace BelroVik
             BackgroundWorker worker = (BackgroundWorker)sender;
             CommandClass CommandClass = (CommandClass)e.Argument;
 
-            string model = txModel.Text.Trim();
+            string model = (string)Invoke(new Func<string>(() => txModel.Text.Trim()));
 
             CommandClass.UpdatePorts(worker, e, model);
         }
@@ -461,6 +461,12 @@ namespace BelroVik
             sideNav1.Enabled = false;
 
             Check_Connected();
+
+            if (e.Error != null && disconnecting == false)
+            {
+                MessageBoxEx.Show("Error: " + e.Error.ToString(), "Error", MessageBoxButtons.OK);
+                disconnecting = true;
+            }
 
             if (disconnecting == true)
             {

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using Xunit;
 
@@ -82,23 +83,36 @@ namespace BelroVik.Tests
             return MainForm.CommandClass.INTYPE_Query(new CommandClass.Intype_Values { inputNum = input }).sensorType;
         }
 
+        // a custom curve file, with the given data format line, chosen as Browse chooses it
+        private static UiForm<SensorForm> CustomCurve(Device device, string formatLine)
+        {
+            string file = Path.Combine(device.Folder, "custom.340");
+            File.WriteAllLines(file, new[]
+            {
+                "Sensor Model:   PT-103", "Serial Number:  P0001", formatLine,
+                "SetPoint Limit: 800.0      (Kelvin)", "Temperature coefficient:  2 (Positive)", "Number of Breakpoints:   3",
+                "", "No.   Units      Temperature (K)", "",
+                "  1  20.0000        40.000", "  2  100.000       273.150", "  3  300.000       800.000",
+            });
+            UiForm<SensorForm> ui = new UiForm<SensorForm>(() => new SensorForm("1"));
+            ui.Do(() => { ui.Get<Label>("lblCurvePathFile").Text = file; ui.Form.SelectionType = SensorForm.CustomCurve; });
+            return ui;
+        }
+
+        // OK loads the curve on the dialog's background worker, which closes the dialog when done
+        private static void ClickOK(UiForm<SensorForm> ui)
+        {
+            ui.Call("btnOK_Click", null, EventArgs.Empty);
+            Device.Wait(() => ui.Do(() => ui.Form.IsDisposed));
+        }
+
         [Fact]
         public void ACustomCurveFileIsLoaded()
         {
             using (Device device = new Device())
             {
                 MainForm.CommandClass = device.Connect();
-                string file = Path.Combine(device.Folder, "custom.340");
-                File.WriteAllLines(file, new[]
-                {
-                    "Sensor Model:   PT-103", "Serial Number:  P0001", "Data Format:    3      (Ohms/Kelvin)",
-                    "SetPoint Limit: 800.0      (Kelvin)", "Temperature coefficient:  2 (Positive)", "Number of Breakpoints:   3",
-                    "", "No.   Units      Temperature (K)", "",
-                    "  1  20.0000        40.000", "  2  100.000       273.150", "  3  300.000       800.000",
-                });
-                UiForm<SensorForm> ui = new UiForm<SensorForm>(() => new SensorForm("1"));
-                ui.Call("Parse_Custom", file);
-                ui.Dispose();
+                ClickOK(CustomCurve(device, "Data Format:    3      (Ohms/Kelvin)"));
 
                 CommandClass.CRVHDR_Values header = Header("1");
                 Assert.Equal(new[] { "PT-103", "P0001", "3", "800.0", "2" }, new[] { header.inputModel, header.inputSN, header.inputFormat, header.inputLimit, header.inputCoefficient });
@@ -122,12 +136,33 @@ namespace BelroVik.Tests
                 })).ToArray();
                 Assert.All(names, name => Assert.NotNull(typeof(MainForm).Assembly.GetManifestResourceStream(name)));
 
-                ui.Call("Parse_Standard", names[5]);
-                ui.Dispose();
+                ClickOK(ui);
 
                 Assert.Contains("Standard", Header("2").inputSN);
                 Assert.Equal("3", SensorType("2"));
                 Assert.Equal("6.82362,200.000", Point("2", 10));
+            }
+        }
+
+        [Theory]
+        [InlineData("Data Format:    7      (Unknown)")]
+        [InlineData("Data Format:")]
+        public void ABadCurveFileIsReportedAndNothingIsLoaded(string formatLine)
+        {
+            using (Device device = new Device())
+            {
+                MainForm.CommandClass = device.Connect();
+                UiForm<SensorForm> ui = CustomCurve(device, formatLine);
+                ui.Call("btnOK_Click", null, EventArgs.Empty);
+
+                // the dialog reports the error once the progress form has closed, then closes
+                Form box = null;
+                Device.Wait(() => (box = ui.Do(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Loading Curve" && !(f is ProgressForm)))) != null);
+                ui.Do(() => box.Close());
+                Device.Wait(() => ui.Do(() => ui.Form.IsDisposed));
+
+                Assert.Equal("1", SensorType("1"));
+                Assert.Equal("0,0", Point("1", 1));
             }
         }
 

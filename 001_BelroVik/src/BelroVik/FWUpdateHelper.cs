@@ -65,37 +65,46 @@ namespace BelroVik
 
             #region Extract and parse the firmware
             fwUpgradeStatus.fwGoodFile = extractFirmware(_zipFile, _zipPath, out fwFilePath, out zipExtractPath, out zipExtractPath);
-            if (fwUpgradeStatus.fwGoodFile)
+            try
             {
-
-                fwUpgradeStatus.fwGoodFile = parseFirmwareXML(fwFilePath, zipExtractPath, out fwExtractPath);
                 if (fwUpgradeStatus.fwGoodFile)
                 {
-                    fwUpgradeStatus.fwSuccess = executeCALPGM();
-                    if (fwUpgradeStatus.fwSuccess)
+
+                    fwUpgradeStatus.fwGoodFile = parseFirmwareXML(fwFilePath, zipExtractPath, out fwExtractPath);
+                    if (fwUpgradeStatus.fwGoodFile)
                     {
-                        executeListOfCommands(SamBaMonitorAssert);
+                        fwUpgradeStatus.fwSuccess = executeCALPGM();
+                        if (fwUpgradeStatus.fwSuccess)
+                        {
+                            executeListOfCommands(SamBaMonitorAssert);
 
-                        executeListOfCommands(LowLevelInitBeforeXModem);
-                        byte[] data = Properties.Resources.applet_lowlevelinit_sam4e16;
-                        transferDataWithXModem(data);
-                        executeListOfCommands(LowLevelInitAfterXModem);
+                            executeListOfCommands(LowLevelInitBeforeXModem);
+                            byte[] data = Properties.Resources.applet_lowlevelinit_sam4e16;
+                            transferDataWithXModem(data);
+                            executeListOfCommands(LowLevelInitAfterXModem);
 
-                        executeListOfCommands(FlashSam4EBeforeXModem);
-                        data = Properties.Resources.applet_flash_sam4e16;
-                        transferDataWithXModem(data);
+                            executeListOfCommands(FlashSam4EBeforeXModem);
+                            data = Properties.Resources.applet_flash_sam4e16;
+                            transferDataWithXModem(data);
 
-                        executeListOfCommands(FlashSam4EAfterXModem);
-                        executeListOfCommands(UnlockFlashCommands);
-                        executeListOfCommands(EraseFlashCommands);
+                            executeListOfCommands(FlashSam4EAfterXModem);
+                            executeListOfCommands(UnlockFlashCommands);
+                            executeListOfCommands(EraseFlashCommands);
                         
-                        transferFirmwareFile(fwExtractPath);
-                        executeListOfCommands(BootFromFlashCommands);
+                            transferFirmwareFile(fwExtractPath);
+                            executeListOfCommands(BootFromFlashCommands);
 
-                        deleteExtractFolder(zipExtractPath);
-
+                        }
                     }
                 }
+            }
+            catch (Exception)
+            {
+                fwUpgradeStatus.fwSuccess = false;
+            }
+            finally
+            {
+                deleteExtractFolder(zipExtractPath);
             }
             
             #endregion
@@ -127,49 +136,54 @@ namespace BelroVik
         {
             int pos = 0, rb;
             byte[] buffer = new byte[64 * 1024];
-            System.IO.FileStream bf = new System.IO.FileStream(_fwFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-
-            long filesize = bf.Length;
-
-            int rbl = 0;
-            while (filesize > 0)
+            using (System.IO.FileStream bf = new System.IO.FileStream(_fwFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read))
             {
 
-                if (filesize < (64 * 1024)) rbl = Convert.ToInt32(filesize);
-                else rbl = 64 * 1024;
-                filesize = filesize - rbl;
-                rb = bf.Read(buffer, 0, rbl);
+                long filesize = bf.Length;
+
+                int rbl = 0;
+                while (filesize > 0)
+                {
+
+                    if (filesize < (64 * 1024)) rbl = Convert.ToInt32(filesize);
+                    else rbl = 64 * 1024;
+                    rb = bf.Read(buffer, 0, rbl);
+                    filesize = filesize - rb;
+                    if (rb == 0)
+                        break;
 
 
-                CommandResponsePair[] FirmwarePageBytesBeforeBlockLoad = { new CommandResponsePair("S20002128," + rb.ToString("X8") + "#", 'C') };
-                executeListOfCommands(FirmwarePageBytesBeforeBlockLoad);
-                CommandResponsePair[] FirmwarePageBytesAfterBlockLoad;
+                    CommandResponsePair[] FirmwarePageBytesBeforeBlockLoad = { new CommandResponsePair("S20002128," + rb.ToString("X8") + "#", 'C') };
+                    executeListOfCommands(FirmwarePageBytesBeforeBlockLoad);
+                    CommandResponsePair[] FirmwarePageBytesAfterBlockLoad;
 
-                if (rb < (64 * 1024))
-                { //If the block is less than 64k, shrink the byte array to match it
-                    byte[] smallFWChunk = new byte[rb];
-                    System.Buffer.BlockCopy(buffer, 0, smallFWChunk, 0, rb);
-                    buffer = smallFWChunk;
+                    byte[] fwChunk = buffer;
+                    if (rb < (64 * 1024))
+                    { //If the block is less than 64k, shrink the byte array to match it
+                        byte[] smallFWChunk = new byte[rb];
+                        System.Buffer.BlockCopy(buffer, 0, smallFWChunk, 0, rb);
+                        fwChunk = smallFWChunk;
+                    }
+
+                    transferDataWithXModem(fwChunk);
+
+
+                    FirmwarePageBytesAfterBlockLoad = new CommandResponsePair[]{
+    								new CommandResponsePair("W20000840,00000002#",'>'),
+    								new CommandResponsePair("W20000848,20002128#",'>'),
+    								new CommandResponsePair("W2000084C," + rb.ToString("X8") + "#",'>'),
+    								new CommandResponsePair("W20000850," + pos.ToString("X8") + "#",'>'),
+    								new CommandResponsePair("G20000800#",'>')
+    						};
+                    executeListOfCommands(FirmwarePageBytesAfterBlockLoad);
+
+                    pos = pos + rb;
+                    if (filesize == 0)
+                        break;
                 }
 
-                transferDataWithXModem(buffer);
-
-
-                FirmwarePageBytesAfterBlockLoad = new CommandResponsePair[]{
-								new CommandResponsePair("W20000840,00000002#",'>'),
-								new CommandResponsePair("W20000848,20002128#",'>'),
-								new CommandResponsePair("W2000084C," + rb.ToString("X8") + "#",'>'),
-								new CommandResponsePair("W20000850," + pos.ToString("X8") + "#",'>'),
-								new CommandResponsePair("G20000800#",'>')
-						};
-                executeListOfCommands(FirmwarePageBytesAfterBlockLoad);
-
-                pos = pos + rb;
-                if (filesize == 0)
-                    break;
+                bf.Close();
             }
-
-            bf.Close();
         }
 
         private bool extractFirmware(string _zipFileName, string _zipPath, out string _xmlFile, out string _fwPath, out string extractPath)
@@ -251,13 +265,20 @@ namespace BelroVik
             string fw_name = "";
             _fwFilePath = "";
 
-            XDocument doc = XDocument.Load(_xmlfilePath);
-            XElement root = doc.Root;
+            try
+            {
+                XDocument doc = XDocument.Load(_xmlfilePath);
+                XElement root = doc.Root;
  
-            instrument = root.Element("Instrument").Value;
-            fw_version = root.Element("Version").Value;
+                instrument = root.Element("Instrument").Value;
+                fw_version = root.Element("Version").Value;
 
-            fw_name = root.Element("MainProcessor").Element("Filename").Value;
+                fw_name = root.Element("MainProcessor").Element("Filename").Value;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
 
             _fwFilePath = System.IO.Path.Combine(_extractPath, fw_name);
 

@@ -11,6 +11,7 @@ namespace BelroVik
         private const int DeviceDataBits = 8;
         private const Handshake DeviceHandshake = Handshake.None;
         private const bool DeviceRtsEnable = true;
+        private const int DeviceReadTimeout = 2000;                 // ms a read waits for the device
 
         SerialPort mPort;                                           // Serial port for communication with device
 
@@ -42,6 +43,7 @@ namespace BelroVik
             mPort = new SerialPort(_portName, BaudRate, DeviceParity, DeviceDataBits, DeviceStopBits);
             mPort.Handshake = DeviceHandshake;
             mPort.RtsEnable = DeviceRtsEnable;
+            mPort.ReadTimeout = DeviceReadTimeout;
             mPort.Open();                                           // Begin communications
             return mPort.IsOpen;
         }

@@ -72,7 +72,7 @@ namespace BelroVik
             // Standard or custom curve
             else if (SelectionType == CustomCurve || SelectionType == StandardCurve)
             {
-                backgroundWorkerCurve.RunWorkerAsync();
+                backgroundWorkerCurve.RunWorkerAsync(lblCurvePathFile.Text.Trim());
                 progressForm = new ProgressForm();
                 progressForm.Text = "Loading Curve";
                 progressForm.Show();
@@ -120,11 +120,11 @@ namespace BelroVik
 
         private void backgroundWorkerCurve_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            string curveFile = lblCurvePathFile.Text.Trim(); 
+            string curveFile = (string)e.Argument;
             
-            if (btnBrowse.Enabled)
+            if (SelectionType == CustomCurve)
             { Parse_Custom(curveFile); }
-            else if (ddlbStdCurve.Enabled)
+            else if (SelectionType == StandardCurve)
             { Parse_Standard(curveFile); }
         }
 
@@ -133,6 +133,8 @@ namespace BelroVik
             progressForm.progressBar1.Visible = false;
             progressForm.Close();
             this.Enabled = true;
+            if (e.Error != null)
+                MessageBoxEx.Show(e.Error.Message, "Loading Curve", MessageBoxButtons.OK);
             this.Close();
         }
 
@@ -241,6 +243,7 @@ namespace BelroVik
             catch (Exception ex)
             {
                 MessageBoxEx.Show("Error: " + ex.ToString(), "Error", MessageBoxButtons.OK); 
+                return;
             }
             // CRVHDR values
             CommandClass.CRVHDR_Values _setCrvhdrValues = new CommandClass.CRVHDR_Values();
@@ -312,14 +315,14 @@ namespace BelroVik
                         else if (_setCrvhdrValues.inputFormat == "4")
                             _intypeValues = NTCSettings(_intypeValues);
                         else
-                            MessageBoxEx.Show("Invalid curve file. Select a different curve file and try again.",
-                               "Loading Curve", MessageBoxButtons.OK);
+                            throw new InvalidDataException("Invalid curve file. Select a different curve file and try again.");
                         MainForm.CommandClass.Set_Intype(_intypeValues);
                     }
 
                     // CRVPT curve values from line 10 onward
-                    if (_counter > 9)
+                    if (_counter > 9 && _line.Trim() != "")
                     {
+                        _line = _line.PadRight(26);
                         // Intialize values
                         CommandClass.CRVPT_Values _setCrvptvalues = new CommandClass.CRVPT_Values();
                         _setCrvptvalues.inputNum = lblInputNum.Text.Trim();

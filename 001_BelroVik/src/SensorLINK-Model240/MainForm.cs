@@ -24,6 +24,7 @@ namespace BelroVik
             if (disconnecting)
             {
                 Disconnecting_Module();
+                return;
             }
 
             if (chg_sensordescr == true)
@@ -536,7 +537,7 @@ namespace BelroVik
                 }
             }
             int j = 0;
-            while ((j < 7 && this.txModel.Text.Trim() == "MODEL240-8P") || (j < 2 && this.txModel.Text.Trim() == "MODEL240-2P"))
+            while ((j < 8 && this.txModel.Text.Trim() == "MODEL240-8P") || (j < 2 && this.txModel.Text.Trim() == "MODEL240-2P"))
             {
                 int rowcount = dataGridView1.Rows.Add();
 
@@ -795,6 +796,7 @@ namespace BelroVik
         {
             resetDefaultMsgBox = new ResetDefaultMsgBox();
             DialogResult result = resetDefaultMsgBox.ShowDialog();
+            resetDefaultMsgBox.Dispose();
             if (result == System.Windows.Forms.DialogResult.Cancel)
                 return;
 
@@ -849,6 +851,7 @@ namespace BelroVik
         {
             sensorForm = new SensorForm(txInputNum.Text.Trim());
             sensorForm.ShowDialog();
+            sensorForm.Dispose();
 
             CommandClass.CRVHDR_Values getCrvhdrValues = new CommandClass.CRVHDR_Values();
             getCrvhdrValues.inputNum = txInputNum.Text;

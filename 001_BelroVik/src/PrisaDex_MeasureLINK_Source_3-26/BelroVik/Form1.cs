@@ -389,7 +389,7 @@ namespace BelroVik
                 getFilterValues.inputNum = txInputNum.Text;
                 getFilterValues = CommandClass.Filter_Query(getFilterValues);
                 txUpdateInterval.Text = getFilterValues.updateInterval.Trim();
-                txUpdateInterval.Text.PadLeft(txUpdateInterval.Text.Length + 1);
+                txUpdateInterval.Text = txUpdateInterval.Text.PadLeft(txUpdateInterval.Text.Length + 1);
                 txUpdateInterval.Focus();
                 lblErrorMsg.Visible = true;
             }
@@ -399,7 +399,7 @@ namespace BelroVik
                 getFilterValues.inputNum = txInputNum.Text;
                 getFilterValues = CommandClass.Filter_Query(getFilterValues);
                 txUpdateInterval.Text = getFilterValues.updateInterval.Trim();
-                txUpdateInterval.Text.PadLeft(txUpdateInterval.Text.Length + 1);
+                txUpdateInterval.Text = txUpdateInterval.Text.PadLeft(txUpdateInterval.Text.Length + 1);
                 txUpdateInterval.Focus();
                 lblErrorMsg.Visible = true;
             }
@@ -544,13 +544,14 @@ namespace BelroVik
         private void LoadSerialDevices()
         {
             List<SerialDevice> newList = new List<SerialDevice>();
-            ManagementObjectSearcher searcher = new
-                ManagementObjectSearcher("select * from Win32_SerialPort");
-            ManagementObjectCollection coll = searcher.Get();
-            foreach (ManagementObject obj in coll)
-            {
-                newList.Add(new SerialDevice() { Port = obj["DeviceID"].ToString(), Name = obj["Name"].ToString() });
-            }
+            using (ManagementObjectSearcher searcher = new
+                ManagementObjectSearcher("select * from Win32_SerialPort"))
+            using (ManagementObjectCollection coll = searcher.Get())
+                foreach (ManagementObject obj in coll)
+                {
+                    using (obj)
+                        newList.Add(new SerialDevice() { Port = obj["DeviceID"].ToString(), Name = obj["Name"].ToString() });
+                }
             cbSerialDevices.DataSource = null;
             cbSerialDevices.Items.Clear();
             cbSerialDevices.DataSource = newList;
