@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Xml.Linq;
 using PrisaDex.Atmel.SamBaDriver;
-using CommandResponsePair = Magnetometer.CommandResponsePair;
 
 namespace BelroVik
 {

@@ -1,4 +1,4 @@
-namespace Magnetometer
+namespace BelroVik
 {
     public struct CommandResponsePair
     {

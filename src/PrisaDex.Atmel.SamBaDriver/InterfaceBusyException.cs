@@ -1,0 +1,11 @@
+using System;
+
+namespace PrisaDex.Atmel.SamBaDriver
+{
+    public class InterfaceBusyException : Exception
+    {
+        public InterfaceBusyException()
+        {
+        }
+    }
+}
