@@ -78,9 +78,6 @@ namespace BelroVik
          */
         public Boolean Connect_Port()
         {
-            // Get all of the Serial Ports available
-            String[] portnames = SerialPort.GetPortNames();
-
             try
             {
                 // here we set the comPort object with the settings frm the instrument
@@ -281,7 +278,7 @@ namespace BelroVik
             }
             try
             {
-                string strTrash = comPort.ReadExisting();
+                comPort.ReadExisting();
             }
             catch (Exception ex)
             {
@@ -414,8 +411,7 @@ namespace BelroVik
                 if (strSource.Contains(strDelimiter))
                 {
                     EndIndex = strSource.IndexOf(strDelimiter, StartIndex);
-                    int myReading = EndIndex - StartIndex;
-                    return strSource.Substring(StartIndex, myReading);
+                    return strSource.Substring(StartIndex, EndIndex - StartIndex);
                 }
                 else
                 {
@@ -443,7 +439,7 @@ namespace BelroVik
                     // P = I * V
                     powerCalc = _poll_intype.powerExcite * _poll_reading.sensorDecimal;
                     Get_PowerUOM(powerCalc, out tempString, out powerUnits);
-                    _poll_power.powerValue = tempString.ToString();
+                    _poll_power.powerValue = tempString;
                     _poll_power.powerUnits = powerUnits;
                     break;
 
@@ -452,7 +448,7 @@ namespace BelroVik
                     powerCalc = _poll_intype.powerExcite * _poll_intype.powerExcite * _poll_reading.sensorDecimal;
                     Get_PowerUOM(powerCalc, out tempString, out powerUnits);
 
-                    _poll_power.powerValue = tempString.ToString();
+                    _poll_power.powerValue = tempString;
                     _poll_power.powerUnits = powerUnits;
                     break;
 
@@ -461,13 +457,13 @@ namespace BelroVik
                     powerCalc = _poll_intype.powerExcite * _poll_intype.powerExcite * _poll_reading.sensorDecimal;
                     Get_PowerUOM(powerCalc, out tempString, out powerUnits);
                     
-                    _poll_power.powerValue = tempString.ToString();
+                    _poll_power.powerValue = tempString;
                     _poll_power.powerUnits = powerUnits;
                     break;
                 default:
                     tempString = (0.0M).ToString();
                     powerUnits = "W";
-                    _poll_power.powerValue = tempString.ToString();
+                    _poll_power.powerValue = tempString;
                     _poll_power.powerUnits = powerUnits;
                     break;
             }
@@ -520,7 +516,6 @@ namespace BelroVik
                 _pv = _powercalc.ToString();
                 powerunit = "pW";
             }
-            string strTemp = _powercalc + " " + powerunit;
         }
 
 
@@ -556,7 +551,7 @@ namespace BelroVik
             _pollErrorMsg.tempError = "";
             _pollErrorMsg.sensorError = "";
             int RDGST_STATUS;
-            Boolean success_conversion = Int32.TryParse(_poll_reading.RDGSTstatus, out RDGST_STATUS);
+            Int32.TryParse(_poll_reading.RDGSTstatus, out RDGST_STATUS);
 
             // input is valid data
             if (RDGST_STATUS == 0)
@@ -687,9 +682,7 @@ namespace BelroVik
         public BRIGT_Values BRIGT_Query(BRIGT_Values getBrigtValues)
         {
             getBrigtValues.brightness = "";
-            string _query = "";
-
-            _query = "BRIGT?";
+            string _query = "BRIGT?";
             Send_Query(_query);
 
             if (return_success)
@@ -705,11 +698,10 @@ namespace BelroVik
          */
         public Profistat_Values Profistat_Query()
         {
-            string _query = ""; ;
             Profistat_Values getProfistatValues = new Profistat_Values();
             getProfistatValues.status = "";
 
-            _query = "PROFISTAT?";
+            string _query = "PROFISTAT?";
             Send_Query(_query);
 
             if (return_success)
@@ -729,9 +721,7 @@ namespace BelroVik
         {
             getAddrValues.profibusAddress = "";
 
-            string _query = "";
-
-            _query = "ADDR?";
+            string _query = "ADDR?";
             Send_Query(_query);
 
             if (return_success)
@@ -756,9 +746,7 @@ namespace BelroVik
         {
             getProfinumValues.slotCount = "";
 
-            string _query = "";
-
-            _query = "PROFINUM?";
+            string _query = "PROFINUM?";
             Send_Query(_query);
 
             if (return_success)
@@ -776,9 +764,7 @@ namespace BelroVik
         public void PROFISLOT_Query()
         {
             string _units = "";
-            string _query = "";
-
-            _query = "PROFISLOT? " + SetSlotNum;
+            string _query = "PROFISLOT? " + SetSlotNum;
             Send_Query(_query);
 
             if (return_success)
@@ -831,9 +817,7 @@ namespace BelroVik
         {
             getModnameValues.moduleName = "";
 
-            string _query = "";
-
-            _query = "MODNAME?";
+            string _query = "MODNAME?";
             Send_Query(_query);
 
             if (return_success)
@@ -1003,10 +987,8 @@ namespace BelroVik
             string thisReading = "";
             string thisTemp = "";
             string strCommand = "";
-            CultureInfo EnUsCulture = null;
-
             // This ensures that decimal parsing uses "." as the decimal separator
-            EnUsCulture = CultureInfo.CreateSpecificCulture("en-US");
+            CultureInfo EnUsCulture = CultureInfo.CreateSpecificCulture("en-US");
 
 
             /*
@@ -1231,9 +1213,7 @@ namespace BelroVik
         public CRVHDR_Values CRVHDR_Query(CRVHDR_Values getCRVHDRvalues)
         {
 
-            string strCommand = "";
-
-            strCommand = "CRVHDR? " + getCRVHDRvalues.inputNum;
+            string strCommand = "CRVHDR? " + getCRVHDRvalues.inputNum;
             Send_Query(strCommand);
             try
             {
@@ -1270,12 +1250,9 @@ namespace BelroVik
          */
         public CRVPT_Values CRVPT_Query(CRVPT_Values getCrvptValues)
         {
-            CultureInfo EnUsCulture = null;
-            EnUsCulture = CultureInfo.CreateSpecificCulture("en-US");
+            CultureInfo EnUsCulture = CultureInfo.CreateSpecificCulture("en-US");
 
-            string strCommand = "";
-
-            strCommand = "CRVPT? " + getCrvptValues.inputNum + "," + getCrvptValues.crvptIndex;
+            string strCommand = "CRVPT? " + getCrvptValues.inputNum + "," + getCrvptValues.crvptIndex;
             Send_Query(strCommand);
             try
             {
@@ -1312,9 +1289,7 @@ namespace BelroVik
          */
         public void Restore_Defaults()
         {
-            string strCommand = "";
-
-            strCommand = "DFLT 99";
+            string strCommand = "DFLT 99";
 
             Send_SetCommand(strCommand);
         }
@@ -1325,9 +1300,7 @@ namespace BelroVik
          */
         public void Set_Bright(BRIGT_Values setBrightValues)
         {
-            string strCommand = "";
-
-            strCommand = "brigt " + setBrightValues.brightness;
+            string strCommand = "brigt " + setBrightValues.brightness;
 
             Send_SetCommand(strCommand);
         }
@@ -1337,9 +1310,7 @@ namespace BelroVik
          */
         public void Set_ModuleName(Modname_Values setModnameValues)
         {
-            string strCommand = "";
-
-            strCommand = "MODNAME  " + setModnameValues.moduleName;
+            string strCommand = "MODNAME  " + setModnameValues.moduleName;
             Send_SetCommand(strCommand);
         }
 
@@ -1348,9 +1319,7 @@ namespace BelroVik
          */
         public void Set_ProfibusAddress(ADDR_Values setAddrValues)
         {
-            string strCommand = "";
-
-            strCommand = "ADDR  " + setAddrValues.profibusAddress;
+            string strCommand = "ADDR  " + setAddrValues.profibusAddress;
 
             Send_SetCommand(strCommand);
         }
@@ -1362,9 +1331,7 @@ namespace BelroVik
          */
         public void Set_PROFINUM(Profinum_Values setProfinumValues)
         {
-            string strCommand = "";
-
-            strCommand = "PROFINUM " + setProfinumValues.slotCount;
+            string strCommand = "PROFINUM " + setProfinumValues.slotCount;
 
             Send_SetCommand(strCommand);
         }
@@ -1375,9 +1342,7 @@ namespace BelroVik
          */
         public void Set_PROFISLOT()
         {
-            string strCommand = "";
-
-            strCommand = "PROFISLOT " + SetSlotNum + "," + SetProfibusChannel + "," + SetProfibusUnits;
+            string strCommand = "PROFISLOT " + SetSlotNum + "," + SetProfibusChannel + "," + SetProfibusUnits;
 
             Send_SetCommand(strCommand);
         }
@@ -1388,9 +1353,7 @@ namespace BelroVik
          */
         public void Set_PROFISTOP(Profistop_Values setProfistopValues)
         {
-            string strCommand = "";
-
-            strCommand = "PROFISTOP " + setProfistopValues.setting;
+            string strCommand = "PROFISTOP " + setProfistopValues.setting;
 
             Send_SetCommand(strCommand);
         }
@@ -1408,9 +1371,7 @@ namespace BelroVik
          */
         public void Send_CALPGM()
         {
-            string strCommand = "";
-
-            strCommand = "CALPGM";
+            string strCommand = "CALPGM";
 
             Send_SetCommand(strCommand);
             Thread.Sleep(1000);
@@ -1433,9 +1394,7 @@ namespace BelroVik
          */
         public void Set_Intype(Intype_Values _intypeValues)
         {
-            string strCommand = "";
-
-            strCommand = "INTYPE " + _intypeValues.inputNum + ","
+            string strCommand = "INTYPE " + _intypeValues.inputNum + ","
                 + _intypeValues.sensorType.Trim() + ","
                 + _intypeValues.autorange.Trim() + ","
                 + _intypeValues.range.Trim() + ","
@@ -1451,9 +1410,7 @@ namespace BelroVik
          */
         public void Set_Filter(Filter_Values filterValues)
         {
-            string strCommand = "";
-
-            strCommand = "FILTER " + filterValues.inputNum + "," + filterValues.updateInterval;
+            string strCommand = "FILTER " + filterValues.inputNum + "," + filterValues.updateInterval;
 
             Send_SetCommand(strCommand);
         }
@@ -1463,9 +1420,7 @@ namespace BelroVik
          */
         public void Set_CRVDEL(string inputNum)
         {
-            string strCommand = "";
-
-            strCommand = "CRVDEL " + inputNum;
+            string strCommand = "CRVDEL " + inputNum;
 
             Send_SetCommand(strCommand);
         }
@@ -1475,9 +1430,7 @@ namespace BelroVik
          */
         public void Set_CRVHDR(CRVHDR_Values _setCrvhdrValues)
         {
-            string strCommand = "";
-
-            strCommand = "CRVHDR " + _setCrvhdrValues.inputNum + ","
+            string strCommand = "CRVHDR " + _setCrvhdrValues.inputNum + ","
                 + quote + _setCrvhdrValues.inputModel + quote + ","
                 + quote + _setCrvhdrValues.inputSN + quote + "," + _setCrvhdrValues.inputFormat + ","
                 + _setCrvhdrValues.inputLimit + "," + _setCrvhdrValues.inputCoefficient;
@@ -1490,9 +1443,7 @@ namespace BelroVik
          */
         public void Set_CRVPT(CRVPT_Values _setCrvptValues)
         {
-            string strCommand = "";
-
-            strCommand = "CRVPT " + _setCrvptValues.inputNum + "," + _setCrvptValues.crvptIndex
+            string strCommand = "CRVPT " + _setCrvptValues.inputNum + "," + _setCrvptValues.crvptIndex
                 + "," + _setCrvptValues.crvptUnits + "," + _setCrvptValues.crvptTemp;
 
             Send_SetCommand(strCommand);

@@ -221,7 +221,7 @@ namespace BelroVik
         {
             try
             {
-                string x = mPort.ReadExisting();
+                mPort.ReadExisting();
             }
             catch
             {

@@ -187,7 +187,7 @@ namespace BelroVik
         {
             backgroundWorker1.Dispose();
             System.Windows.Forms.Application.DoEvents();
-            bool closing = CommandClass.Disconnect();
+            CommandClass.Disconnect();
             modulepanel = false;
             inputpanel = false;
 
@@ -466,7 +466,7 @@ namespace BelroVik
                 lblMeasureLinkStatus.Text = "Disconnected";
 
                 disconnecting = true;
-                DialogResult dialogResult = MessageBoxEx.Show("Device is disconnected. \r\n\r\n Please reconnect and try again.", "Disconnected", MessageBoxButtons.OK);
+                MessageBoxEx.Show("Device is disconnected. \r\n\r\n Please reconnect and try again.", "Disconnected", MessageBoxButtons.OK);
 
                 if (backgroundWorker1.IsBusy)
                 {
@@ -885,7 +885,7 @@ namespace BelroVik
                     getCrvptValues.inputNum = txInputNum.Text.Trim();
                     getCrvptValues.crvptIndex = "1";
                     getCrvptValues = CommandClass.CRVPT_Query(getCrvptValues);
-                    if (getCrvptValues.crvptUnitsDec > Convert.ToDecimal(0))
+                    if (getCrvptValues.crvptUnitsDec > 0)
                     {
                         lblSensorModel.Text = getCrvhdrValues.inputModel.Trim();
                         lblSensorSN.Text = getCrvhdrValues.inputSN.Trim();

@@ -242,7 +242,7 @@ namespace BelroVik
             }
 
             string caption = "Upgrade Firmware";
-            DialogResult result = DevComponents.DotNetBar.MessageBoxEx.Show(msg, caption, MessageBoxButtons.OK);
+            DevComponents.DotNetBar.MessageBoxEx.Show(msg, caption, MessageBoxButtons.OK);
         }
 
         private void UpdateUnit(System.IO.Ports.SerialPort port)

@@ -192,8 +192,7 @@ namespace BelroVik
             CommandClass.Modname_Values _modname = new CommandClass.Modname_Values();
             _modname.moduleName = CommandClass.quote.ToString() + txModDescription.Text.Trim() + CommandClass.quote.ToString();
             CommandClass.Set_ModuleName(_modname);
-            CommandClass.Modname_Values modname_;
-            modname_ = new CommandClass.Modname_Values();
+            CommandClass.Modname_Values modname_ = new CommandClass.Modname_Values();
             modname_ = CommandClass.MODNAME_Query(modname_);
             dataGridView2.Rows[0].Cells[0].Value = modname_.moduleName.Trim();
         }

@@ -86,17 +86,17 @@ namespace BelroVik
                 MainForm.CommandClass.Set_CRVDEL(_intypeValues.inputNum);
                 // Select sensor type from dropdown box
                 // Diode
-                if (ddlbSensor.SelectedIndex.ToString() == "1")
+                if (ddlbSensor.SelectedIndex == 1)
                 {
                     _intypeValues = DiodeSettings(_intypeValues);
                 }
                 // Platinum RTD
-                else if (ddlbSensor.SelectedIndex.ToString() == "2")
+                else if (ddlbSensor.SelectedIndex == 2)
                 {
                     _intypeValues = PlatRTDSettings(_intypeValues);
                 }
                 // NTC RTD - operational amplifier curve type
-                else if (ddlbSensor.SelectedIndex.ToString() == "3")
+                else if (ddlbSensor.SelectedIndex == 3)
                 {
                     _intypeValues = NTCSettings(_intypeValues);
                 }
@@ -218,7 +218,7 @@ namespace BelroVik
             _crvptValues.crvptIndex = "1";         
             _crvptValues = MainForm.CommandClass.CRVPT_Query(_crvptValues);
             // Determine if curve exists, prompt user with a replacement warning
-            if (_crvptValues.crvptUnitsDec > Convert.ToDecimal(0))
+            if (_crvptValues.crvptUnitsDec > 0)
             {
                 DialogResult _replaceMsgBox = MessageBoxEx.Show("   Replacing  existing  curve. \r\n\r\n   Would you like to continue?",
                     "Replace Curve?", MessageBoxButtons.YesNo);
