@@ -60,16 +60,16 @@ namespace BelroVik
             fwUpgradeStatus.fwSuccess = true;
             fwUpgradeStatus.fwGoodFile = true;
 
-            string fwFilePath, fwExtractPath, zipExtractPath;
+            string xmlFilePath, fwFilePath, zipExtractPath;
 
             #region Extract and parse the firmware
-            fwUpgradeStatus.fwGoodFile = extractFirmware(_zipFile, _zipPath, out fwFilePath, out zipExtractPath, out zipExtractPath);
+            fwUpgradeStatus.fwGoodFile = extractFirmware(_zipFile, _zipPath, out xmlFilePath, out zipExtractPath, out zipExtractPath);
             try
             {
                 if (fwUpgradeStatus.fwGoodFile)
                 {
 
-                    fwUpgradeStatus.fwGoodFile = parseFirmwareXML(fwFilePath, zipExtractPath, out fwExtractPath);
+                    fwUpgradeStatus.fwGoodFile = parseFirmwareXML(xmlFilePath, zipExtractPath, out fwFilePath);
                     if (fwUpgradeStatus.fwGoodFile)
                     {
                         fwUpgradeStatus.fwSuccess = executeCALPGM();
@@ -90,7 +90,7 @@ namespace BelroVik
                             executeListOfCommands(UnlockFlashCommands);
                             executeListOfCommands(EraseFlashCommands);
                         
-                            transferFirmwareFile(fwExtractPath);
+                            transferFirmwareFile(fwFilePath);
                             executeListOfCommands(BootFromFlashCommands);
 
                         }

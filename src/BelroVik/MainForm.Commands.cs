@@ -649,7 +649,7 @@ namespace BelroVik
 
         public void SetProfibusControls(string _pstatus)
         {
-            if (_pstatus == "0")
+            if (_pstatus == ProfiOff)
             {
                 profibusConnected = false;
                 lblProfibusStatus.Text = "Disconnected";
@@ -659,7 +659,7 @@ namespace BelroVik
                 snpInputs.Enabled = true;
                 
             }
-            else if ((_pstatus == "1") || (_pstatus == "2"))
+            else if ((_pstatus == ProfiWaitParam) || (_pstatus == ProfiWaitConfig))
             {
                 profibusConnected = false;
                 lblProfibusStatus.Text = "Connecting";
@@ -668,7 +668,7 @@ namespace BelroVik
                 snpModel.Enabled = true;
                 snpInputs.Enabled = true;
             }
-            else if (_pstatus == "3")
+            else if (_pstatus == ProfiOn)
             {
                 profibusConnected = true;
                 lblProfibusStatus.Text = "Connected";
@@ -836,12 +836,12 @@ namespace BelroVik
 
             if (profibusConnected)
             {
-                ProfibusValues.setting = "1";
+                ProfibusValues.setting = ProfiStop;
                 CommandClass.Set_PROFISTOP(ProfibusValues);
             }
             else
             {
-                ProfibusValues.setting = "0";
+                ProfibusValues.setting = ProfiGo;
                 CommandClass.Set_PROFISTOP(ProfibusValues);
             }
             CheckProfibusConnection();
